@@ -31,10 +31,10 @@ namespace Categories
             List<Feed> feeds = new List<Feed>();
             foreach (var element in elements)
             {
-                string title = element.Element("title").Value;
-                string link = element.Element("link").Value;
-                string pubDate = element.Element("pubDate").Value;
-                string description = element.Element("description").Value;
+                string title = (string)element.Element("title");
+                string link = (string)element.Element("link");
+                string pubDate = (string)element.Element("pubDate");
+                string description = (string)element.Element("description") ?? string.Empty;
                 if (description.Length > 290)
                     description = description.Substring(0, 290) + "[...]";
                 description = System.Web.HttpUtility.HtmlEncode(description);

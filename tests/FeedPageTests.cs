@@ -24,7 +24,7 @@ namespace Categories
                 categories += "<category>c" + i + "</category>";
             string rss = "<rss><channel><item><title>Long one</title><link>http://x/1</link><pubDate>d1</pubDate><description>"
                 + "<![CDATA[" + new string('a', 289) + "<b>" + new string('z', 20) + "]]></description>" + categories
-                + "</item><item><title>No categories</title><link>http://x/2</link><pubDate>d2</pubDate><description>short</description></item></channel></rss>";
+                + "</item><item><title>No categories</title><link>http://x/2</link><pubDate>d2</pubDate><description>short</description></item><item><title>Bare</title></item></channel></rss>";
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://localhost:8082/");
             listener.Start();
@@ -51,6 +51,7 @@ namespace Categories
             Assert.Contains("<span>c5</span>", page);
             Assert.DoesNotContain("c6", page);
             Assert.Contains("No categories", page);
+            Assert.Contains("Bare", page);
         }
     }
 }
