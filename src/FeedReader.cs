@@ -44,8 +44,7 @@ namespace Categories
                 feeds.Add(feed);
             }
 
-            IEnumerable<Feed> feedsArray = feeds;
-            return feedsArray;
+            return feeds;
         }
 
         private static string GetXMLFromService(string serviceUrl)
